@@ -129,7 +129,7 @@ namespace Bralerio.AppServices.BusinessLogic.JalmeVia
         }
 
         ///<summary>
-        ///The rows whose columns, named as by the filter's names, hold its values; none for no filter
+        ///The rows whose columns named by the filter (in any case, quoted, never as SQL) hold its values; none for no filter
         ///</summary>
         DataTable Select(string table, string columns, IDictionary<string, object> filter)
         {
