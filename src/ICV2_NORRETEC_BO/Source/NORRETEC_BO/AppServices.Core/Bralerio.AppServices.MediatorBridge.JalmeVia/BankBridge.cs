@@ -133,13 +133,13 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
         }
 
-        public bool SaveMasterDetail(DataRow bankRow, DataSet branchContactData)
+        public bool SaveMasterDetail(DataRow bankRow, DataSet bankBranchData)
         {
             BLVMGold.BankBL bankBL = null;
             try
             {
                 bankBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankBL(dataLibrary);
-                return bankBL.SaveMasterDetail(bankRow, branchContactData);
+                return bankBL.SaveMasterDetail(bankRow, bankBranchData);
             }
             catch
             {

@@ -131,13 +131,13 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
         }
 
-        public bool SaveMasterDetail(DataRow groupRow, DataSet branchContactData)
+        public bool SaveMasterDetail(DataRow groupRow, DataSet groupSaleChannelMappData)
         {
             BLVMGold.GroupBL groupBL = null;
             try
             {
                 groupBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.GroupBL(dataLibrary);
-                return groupBL.SaveMasterDetail(groupRow, branchContactData);
+                return groupBL.SaveMasterDetail(groupRow, groupSaleChannelMappData);
             }
             catch
             {

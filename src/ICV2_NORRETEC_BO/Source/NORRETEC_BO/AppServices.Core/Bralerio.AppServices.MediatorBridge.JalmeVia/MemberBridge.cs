@@ -134,13 +134,13 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
         }
 
-        public bool SaveMasterDetail(DataRow memberRow, DataSet branchContactData)
+        public bool SaveMasterDetail(DataRow memberRow, DataSet groupMembersData)
         {
             BLVMGold.MemberBL memberBL = null;
             try
             {
                 memberBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.MemberBL(dataLibrary);
-                return memberBL.SaveMasterDetail(memberRow, branchContactData);
+                return memberBL.SaveMasterDetail(memberRow, groupMembersData);
             }
             catch
             {
