@@ -135,14 +135,14 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
         }
 
 
-        public bool DeleteMasterDetail(object sortColumn)
+        public bool DeleteMasterDetail(object salesChannelID)
         {
             SalesChannelBL oSalesChannelBL = null;
             try
             {
                 oSalesChannelBL = new SalesChannelBL(dataLibrary);
 
-                return oSalesChannelBL.DeleteMasterDetail(sortColumn);
+                return oSalesChannelBL.DeleteMasterDetail(salesChannelID);
             }
             catch { throw; }
             finally

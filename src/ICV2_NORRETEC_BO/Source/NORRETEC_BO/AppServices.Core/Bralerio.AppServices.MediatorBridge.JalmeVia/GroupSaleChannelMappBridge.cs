@@ -41,13 +41,13 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             return null;
         }
 
-        public DataSet GetDetailData(object groupSaleChannelMappID)
+        public DataSet GetDetailData(object groupID)
         {
             BLVMGold.GroupSaleChannelMappBL groupSaleChannelMappBL = null;
             try
             {
                 groupSaleChannelMappBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.GroupSaleChannelMappBL(dataLibrary);
-                return groupSaleChannelMappBL.GetDetailData(groupSaleChannelMappID);
+                return groupSaleChannelMappBL.GetDetailData(groupID);
             }
             catch
             {
@@ -64,18 +64,18 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             return null;
         }
 
-        public DataRow GetMasterRow(object groupSaleChannelMappID)
+        public DataRow GetMasterRow(object groupID)
         {
             return null;
         }
 
-        public bool SaveMasterDetail(DataRow groupSaleChannelMappRow, DataSet groupSaleChannelMappData)
+        public bool SaveMasterDetail(DataRow groupRow, DataSet groupSaleChannelMappData)
         {
             BLVMGold.GroupSaleChannelMappBL groupSaleChannelMappBL = null;
             try
             {
                 groupSaleChannelMappBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.GroupSaleChannelMappBL(dataLibrary);
-                return groupSaleChannelMappBL.SaveMasterDetail(groupSaleChannelMappRow, groupSaleChannelMappData);
+                return groupSaleChannelMappBL.SaveMasterDetail(groupRow, groupSaleChannelMappData);
             }
             catch
             {
@@ -92,13 +92,13 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             return null;
         }
 
-        public bool DeleteMasterDetail(object sortColumn)
+        public bool DeleteMasterDetail(object groupID)
         {
             BLVMGold.GroupSaleChannelMappBL groupSaleChannelMappBL = null;
             try
             {
                 groupSaleChannelMappBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.GroupSaleChannelMappBL(dataLibrary);
-                return groupSaleChannelMappBL.DeleteMasterDetail(sortColumn);
+                return groupSaleChannelMappBL.DeleteMasterDetail(groupID);
             }
             catch
             {
