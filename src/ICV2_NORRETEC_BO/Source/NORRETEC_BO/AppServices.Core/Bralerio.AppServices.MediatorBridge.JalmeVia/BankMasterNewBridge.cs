@@ -18,7 +18,7 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
     public class BankMasterNewBridge : IBridgeJalmeVia.IDEMasterDetailBridge
     
     {
-        DataRow bankBranchNewRow = null;
+        DataRow bankNewRow = null;
         DataLib dataLibrary = null;
 
         public BankMasterNewBridge(DataLib dataLib)
@@ -34,11 +34,11 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
 
         public DataSet GetDetailData(object bankID)
         {
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                return bankbranchBL.GetDetailData(bankID);
+                bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                return bankMasterBL.GetDetailData(bankID);
             }
             catch
             {
@@ -46,18 +46,18 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
            
         }
 
         public DataSet GetDetailData()
         {
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                return bankbranchBL.GetDetailData();
+                bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                return bankMasterBL.GetDetailData();
             }
             catch
             {
@@ -65,27 +65,27 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
         }
 
         public DataRow GetMasterRow()
         {
-            DataTable bankbranchTable = null;
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            DataTable bankTable = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                if (bankBranchNewRow == null)
+                if (bankNewRow == null)
                 {
-                    bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                    bankBranchNewRow = bankbranchBL.GetMasterRow(null);
+                    bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                    bankNewRow = bankMasterBL.GetMasterRow(null);
                 }
                 else
                 {
-                    bankbranchTable = bankBranchNewRow.Table;
-                    bankBranchNewRow = bankbranchTable.NewRow();
+                    bankTable = bankNewRow.Table;
+                    bankNewRow = bankTable.NewRow();
                 }
-                return bankBranchNewRow;
+                return bankNewRow;
             }
             catch
             {
@@ -93,17 +93,17 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
         }
 
         public DataRow GetMasterRow(object bankID)
         {
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                return bankbranchBL.GetMasterRow(bankID);
+                bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                return bankMasterBL.GetMasterRow(bankID);
             }
             catch
             {
@@ -111,18 +111,18 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
            
         }
 
         public bool SaveMasterDetail(DataRow bankRow, DataSet bankBranchData)
         {
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                return bankbranchBL.SaveMasterDetail(bankRow, bankBranchData);
+                bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                return bankMasterBL.SaveMasterDetail(bankRow, bankBranchData);
             }
             catch
             {
@@ -130,17 +130,17 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
         }
 
         public DataTable GetMasterKeyData(string sortColumn)
         {
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                return bankbranchBL.GetMasterKeyData(sortColumn);
+                bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                return bankMasterBL.GetMasterKeyData(sortColumn);
             }
             catch
             {
@@ -148,17 +148,17 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
         }
 
         public bool DeleteMasterDetail(object bankID)
         {
-            BLVMGold.BankMasterBL bankbranchBL = null;
+            BLVMGold.BankMasterBL bankMasterBL = null;
             try
             {
-                bankbranchBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
-                return bankbranchBL.DeleteMasterDetail(bankID);
+                bankMasterBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.BankMasterBL(dataLibrary);
+                return bankMasterBL.DeleteMasterDetail(bankID);
             }
             catch
             {
@@ -166,7 +166,7 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
             finally
             {
-                bankbranchBL = null;
+                bankMasterBL = null;
             }
         }
 

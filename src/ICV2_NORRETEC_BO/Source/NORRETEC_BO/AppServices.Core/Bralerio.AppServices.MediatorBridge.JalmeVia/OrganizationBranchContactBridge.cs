@@ -19,7 +19,7 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
 	///</summary>
     public class OrganizationBranchContactBridge : IBridgeJalmeVia.IDEMasterDetailBridgeExtended
     {
-        DataRow organizationBranchNewRow = null;
+        DataRow organizationBranchContactNewRow = null;
         DataLib dataLibrary = null;
         ProcessParameters param = null;
 
@@ -76,20 +76,20 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
         public DataRow GetMasterRow()
         {
             BLVMGold.OrganizationBranchContactBL organizationBranchContactBL = null;
-            DataTable organizationBranchTable = null;
+            DataTable organizationBranchContactTable = null;
             try
             {
-                if (organizationBranchNewRow == null)
+                if (organizationBranchContactNewRow == null)
                 {
                     organizationBranchContactBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.OrganizationBranchContactBL(dataLibrary);
-                    organizationBranchNewRow = organizationBranchContactBL.GetMasterRow(null);
+                    organizationBranchContactNewRow = organizationBranchContactBL.GetMasterRow(null);
                 }
                 else
                 {
-                    organizationBranchTable = organizationBranchNewRow.Table;
-                    organizationBranchNewRow = organizationBranchTable.NewRow();
+                    organizationBranchContactTable = organizationBranchContactNewRow.Table;
+                    organizationBranchContactNewRow = organizationBranchContactTable.NewRow();
                 }
-                return organizationBranchNewRow;
+                return organizationBranchContactNewRow;
             }
             catch
             {
