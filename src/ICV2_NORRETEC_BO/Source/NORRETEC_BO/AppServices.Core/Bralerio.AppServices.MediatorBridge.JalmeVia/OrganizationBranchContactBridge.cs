@@ -157,13 +157,13 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
             }
         }
 
-        public bool DeleteMasterDetail(object organizationBranchID)
+        public bool DeleteMasterDetail(object parameters)
         {
             BLVMGold.OrganizationBranchContactBL organizationBranchContactBL = null;
             try
             {
                 organizationBranchContactBL = new Bralerio.AppServices.BusinessLogic.JalmeVia.OrganizationBranchContactBL(dataLibrary);
-                return organizationBranchContactBL.DeleteMasterDetail(organizationBranchID);
+                return organizationBranchContactBL.DeleteMasterDetail(parameters);
             }
             catch
             {
