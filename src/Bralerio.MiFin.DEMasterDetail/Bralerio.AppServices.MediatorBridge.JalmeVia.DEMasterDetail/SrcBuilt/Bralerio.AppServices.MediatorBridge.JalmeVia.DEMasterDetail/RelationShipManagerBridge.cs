@@ -66,7 +66,7 @@ namespace Bralerio.AppServices.MediatorBridge.JalmeVia
                 {
                     oRelationshipManagerBL = new RelationshipManagerBL(dataLibrary);
 
-                    relationshipManagerBridgeNewRow = oRelationshipManagerBL.GetMasterRow((object)null);
+                    relationshipManagerBridgeNewRow = oRelationshipManagerBL.GetMasterRow(null);
                 }
                 else
                 {
